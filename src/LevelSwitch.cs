@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LevelSwitch : MonoBehaviour {
+
+	public static bool checkad;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class enemyHealth : MonoBehaviour {
+
+	public static int enemyHitted;
+}

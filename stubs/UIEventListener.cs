@@ -1,0 +1,19 @@
+// Stand-in for NGUI's UIEventListener: only what src/ calls. A click reaches a button as the
+// OnClick message, which hands the button on to onClick.
+using UnityEngine;
+
+public class UIEventListener : MonoBehaviour {
+
+	public delegate void VoidDelegate (GameObject go);
+	public VoidDelegate onClick;
+
+	void OnClick () {
+		if (onClick != null) onClick(gameObject);
+	}
+
+	public static UIEventListener Get (GameObject go) {
+		UIEventListener listener = go.GetComponent<UIEventListener>();
+		if (listener == null) listener = go.AddComponent<UIEventListener>();
+		return listener;
+	}
+}
