@@ -102,9 +102,9 @@ public class GamePlayController : MonoBehaviour {
 		}
 		else if(tempGO.name == pauseButton.name && Time.timeScale==1)
 		{
-			// Pause slows time to 0.9 instead of stopping it. Shoot, zoom and pause all need
-			// timeScale to be exactly 1, so they stay disabled until resume or home sets it back.
-			Time.timeScale =  0.9f ;
+			// Pause stops time. Shoot, zoom and pause all need timeScale to be exactly 1, so they
+			// stay disabled until resume or home sets it back.
+			Time.timeScale =  0f ;
 			pausePanel.SetActive (true);
 			gamePanel.SetActive(false);
 			print ("Pause Btn");

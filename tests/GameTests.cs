@@ -100,7 +100,7 @@ public class GameTests {
 		Game game = new Game();
 		Weapon weapon = game.controller.weaponManager.AddComponent<Weapon>();
 		game.Click("pauseButton");
-		Assert.Equal(0.9f, Time.timeScale);
+		Assert.Equal(0, Time.timeScale);
 		Assert.True(game.controller.pausePanel.activeSelf);
 		Assert.False(game.controller.gamePanel.activeSelf);
 		Assert.Contains("Ad asked for: Heyzap", log.ToString());
@@ -108,7 +108,7 @@ public class GameTests {
 		game.Click("zoomButton");
 		game.Click("pauseButton");
 		Assert.Empty(weapon.got);
-		Assert.Equal(0.9f, Time.timeScale);
+		Assert.Equal(0, Time.timeScale);
 		game.Click("resumeButton");
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(game.controller.pausePanel.activeSelf);
