@@ -52,16 +52,10 @@ namespace UnityEngine {
 		}
 
 		public void SendMessage (string methodName, SendMessageOptions options) {
-			bool received = false;
 			foreach (Component component in components.ToArray()) {
 				MethodInfo method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-				if (method != null) {
-					method.Invoke(component, null);
-					received = true;
-				}
+				if (method != null) method.Invoke(component, null);
 			}
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.Log("SendMessage " + methodName + " has no receiver!");
 		}
 
 		public static GameObject[] FindGameObjectsWithTag (string tag) {
@@ -106,7 +100,7 @@ namespace UnityEngine {
 		public static Quaternion identity = new Quaternion();
 	}
 
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+	public enum SendMessageOptions { DontRequireReceiver }
 
 	public static class PlayerPrefs {
 		internal static Dictionary<string, int> ints = new Dictionary<string, int>();
