@@ -77,14 +77,14 @@ public class GamePlayController : MonoBehaviour {
 		// distinct names.
 		if(tempGO.name == shootButton.name)
 		{
-			   if(Time.timeScale ==(1))
+			   if(Time.timeScale == 1)
 			{
 				weaponManager.SendMessage("Shoot", SendMessageOptions.DontRequireReceiver);
 			}
 		}
 		else if(tempGO.name == zoomButton.name)
 		{
-			    if(Time.timeScale ==(1))
+			    if(Time.timeScale == 1)
 			{
 				// A GameSound of 0 keeps the zoom silent. A missing key gives the same result,
 				// since GetInt then returns 0.
