@@ -45,17 +45,17 @@ public class EnemySpwaner : MonoBehaviour {
 			}
 		}
 	}
-		void spwanEnemy1(int index1){
-			Instantiate(Enemy[0],spwanpoints[index1].transform.position,Quaternion.identity);
+		void spwanEnemy1(int pointIndex){
+			Instantiate(Enemy[0],spwanpoints[pointIndex].transform.position,Quaternion.identity);
 		}
-		void spwanEnemy2(int index1){
-			Instantiate(Enemy[1],spwanpoints[index1].transform.position,Quaternion.identity);
+		void spwanEnemy2(int pointIndex){
+			Instantiate(Enemy[1],spwanpoints[pointIndex].transform.position,Quaternion.identity);
 		}
-		void spwanEnemy3(int index1){
-			Instantiate(Enemy[2],spwanpoints[index1].transform.position,Quaternion.identity);
+		void spwanEnemy3(int pointIndex){
+			Instantiate(Enemy[2],spwanpoints[pointIndex].transform.position,Quaternion.identity);
 		}
-		void spwanEnemy4(int index1){
-			Instantiate(Enemy[3],spwanpoints[index1].transform.position,Quaternion.identity);
+		void spwanEnemy4(int pointIndex){
+			Instantiate(Enemy[3],spwanpoints[pointIndex].transform.position,Quaternion.identity);
 		}
 
 		void Wave2(){
